@@ -9,6 +9,7 @@ public class LoadScene : MonoBehaviour
     void Start()
     {
         UM_AdManager.Init();
+        StartCoroutine("LoadSceneDelay");
     }
 
     // Update is called once per frame

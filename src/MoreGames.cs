@@ -10,7 +10,7 @@ public class MoreGames : MonoBehaviour {
 	public GameObject rawImage;
 	public Texture errorTexture;
 	string image;
-	string url= "http://games-catalog.example/promo/";
+	public string url= "http://games-catalog.example/promo/";
 	string url1;
 	Texture defaultTexture;
 

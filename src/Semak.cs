@@ -127,6 +127,10 @@ public class Semak : MonoBehaviour
 				sPojokCounter++;
 			}
 		}
+
+		// the player's SemakKancil carries the state to PlayerController
+		if (Player != null)
+			Player.GetComponent<SemakKancil> ().lagiDiBelakang = lagiDibelakang;
 		
         // jika lagiDibelakang dan ColliderDisableParam sama-sama true maka lakukan
 		if (lagiDibelakang && ColliderDisableParam) {
