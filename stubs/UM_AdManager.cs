@@ -7,7 +7,7 @@ public static class UM_AdManager
     public static event Action OnInterstitialLoaded;
 
     // Host side: what the game asked of the service.
-    public static bool IsInited { get; private set; }
+    public static bool IsInited { get; internal set; }
     public static int InterstitialsShown;
 
     public static void Init() { IsInited = true; }
