@@ -138,7 +138,7 @@ public class PlayerController : MonoBehaviour {
 
 		// Grounded needs at least one of the five rays between 0.1 and 0.65 units; a missed ray
 		// reports distance 0, so the upper test alone would pass while airborne.
-		if (hitKaki.distance < 0.65f || hitKaki1.distance < 0.65f || hitKaki2.distance < 0.65f || hitKaki3.distance < 0.65f || hitKaki4.distance < 0.65f) {
+		if ((hitKaki.distance > 0.1f && hitKaki.distance < 0.65f) || (hitKaki1.distance > 0.1f && hitKaki1.distance < 0.65f) || (hitKaki2.distance > 0.1f && hitKaki2.distance < 0.65f) || (hitKaki3.distance > 0.1f && hitKaki3.distance < 0.65f) || (hitKaki4.distance > 0.1f && hitKaki4.distance < 0.65f)) {
 			if (hitKaki.distance > 0.1f || hitKaki1.distance > 0.1f || hitKaki2.distance > 0.1f || hitKaki3.distance > 0.1f || hitKaki4.distance > 0.1f) {
 				grounded = true;
 			} else {

@@ -38,6 +38,9 @@ public class PlayerTests : GameTest
         Move(kancil, 30, 3);
         Host.Frame();
         Assert.False(kancil.grounded);
+        Move(kancil, 140.5f, 3);
+        Host.Frame();
+        Assert.False(kancil.grounded);
         Move(kancil, 500, 0.5f);
         Host.SetAxis("Horizontal", -1);
         Host.Press("Jump");
