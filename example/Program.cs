@@ -49,7 +49,8 @@ static class Program
                 if (i == 2) Host.SetAxis("Horizontal", 0);
                 Run(0.5f);
                 Say("kancil at " + kancil.transform.position + (kancil.grounded ? " grounded" : "") + (kancil.enabled ? "" : " dead")
-                    + ", hunter at " + hunter.transform.position + (hunter.Spotted ? " spotted it" : ""));
+                    + ", hunter at " + hunter.transform.position + (hunter.Spotted ? " spotted it" : "")
+                    + (hunter.GetComponent<Animator>().GetBool("Shoot") ? " and shoots" : ""));
             }
             Say("game over menu: " + gameOver.GetBool("KancilMati") + ", selected " + Host.Selected.name);
         }
