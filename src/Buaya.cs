@@ -18,7 +18,7 @@ public class Buaya : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		RaycastHit2D hit = Physics2D.Linecast(transform.position,player.transform.position);
+		RaycastHit2D hit = Physics2D.Linecast(transform.position,player.transform.position, 1 << LayerMask.NameToLayer ("Player"));
 		// These distance checks have empty bodies and change nothing.
 		if (hit.distance < 15) {
 			if (transform.position.x >= 38) {
@@ -26,9 +26,9 @@ public class Buaya : MonoBehaviour {
 		}
 		if (hit.distance > 10) {
 		}
-		// A hit distance of 0 also passes this check, which happens when the linecast hits
-		// nothing.
-		if (transform.position.y >= 16.78f && hit.distance < 5.5f && buayaDepan) {
+		// The linecast sees only the "Player" layer, so the distance is the gap to the deer;
+		// a line that meets nothing gives no pounce.
+		if (transform.position.y >= 16.78f && hit && hit.distance < 5.5f && buayaDepan) {
 			anim.SetTrigger("Terkam");
 		}
 	}

@@ -34,6 +34,6 @@ public class LoadScene : MonoBehaviour
     IEnumerator LoadSceneDelay()
     {
         yield return new WaitForSeconds(Delay);
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel(NamaScene);
     }
 }

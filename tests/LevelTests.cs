@@ -182,13 +182,16 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L8_HighCrocodilePouncesAndKillsTheDeerItTouchesOnce()
+    public void L8_HighCrocodilePouncesWithinReachAndKillsTheDeerItTouchesOnce()
     {
         PlayerController kancil = Level();
+        Move(kancil, 34, 13);
         Buaya croc = Croc(kancil, 34, 17);
-        Buaya low = Croc(kancil, 50, 10);
+        Buaya far = Croc(kancil, 74, 17);
+        Buaya low = Croc(kancil, 34, 10);
         Host.Frame();
         Assert.True(Fired(croc, "Terkam"));
+        Assert.False(Fired(far, "Terkam"));
         Assert.False(Fired(low, "Terkam"));
         Scenes.Box(kancil.GroundCheck[0].gameObject, 0.2f, 0.2f, true);
         Move(kancil, 34, 17);
@@ -459,6 +462,7 @@ public class LevelTests : GameTest
         Assert.True(Fired(kancil, "Mati"));
         Assert.False(control.isDie);
         Assert.Contains("Yang Masuk : Kancil", Host.Log);
-        Assert.Contains(Host.Log, line => float.TryParse(line, out float fraction));
+        // The ray from (20, 0.5) along the deer's position (30, 0.5) meets its box at x = 29.
+        Assert.Contains(Host.Log, line => float.TryParse(line, out float fraction) && System.Math.Abs(fraction - 0.3f) < 1e-4f);
     }
 }

@@ -7,14 +7,16 @@ public class MenuTests : GameTest
     static GameManager Game { get { return GameManager.instance; } }
 
     [Fact]
-    public void M1_SplashInitsAdsAndOpensMainMenuAfterDelay()
+    public void M1_SplashInitsAdsAndOpensItsSceneAfterDelay()
     {
+        Host.AddScene("MainMenu_Korea", () => { });
         Host.Load("Splash");
+        Object.FindObjectOfType<LoadScene>().NamaScene = "MainMenu_Korea";
         Host.Run(1.9f);
         Assert.True(UM_AdManager.IsInited);
         Assert.Equal("Splash", Application.loadedLevelName);
         Host.Run(0.2f);
-        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Equal("MainMenu_Korea", Application.loadedLevelName);
     }
 
     [Fact]

@@ -118,7 +118,7 @@ namespace UnityEngine
                 if (far < t || t > distance || t >= best) continue;
                 best = t;
                 hit.distance = t;
-                hit.fraction = float.IsInfinity(distance) ? 0 : t / distance;
+                hit.fraction = t / length;
                 hit.transform = c.transform;
             }
             return hit;
