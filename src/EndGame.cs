@@ -4,6 +4,7 @@ public class EndGame : MonoBehaviour
 {
 
     public string EndSceneName;
+    private bool udahSelesai;
     // Use this for initialization
     void Start()
     {
@@ -18,8 +19,10 @@ public class EndGame : MonoBehaviour
 
     void OnTriggerStay2D(Collider2D ColliderStay)
     {
-		if (ColliderStay.gameObject.tag == "Player")
+		// udahSelesai keeps later physics steps before the load from showing the ad or loading again.
+		if (ColliderStay.gameObject.tag == "Player" && !udahSelesai)
 		{
+			udahSelesai = true;
 			// Needs a CheckJatoh in the scene; the ad is skipped until its interstitial loads.
 			if (CheckJatoh.instance.adsLoaded) {
                 UM_AdManager.ShowInterstitialAd();

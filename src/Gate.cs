@@ -27,8 +27,7 @@ public class Gate : MonoBehaviour {
     }
 
     /// <summary>
-    /// ActivateScene runs 1.7 s later, but load already allows activation, so the scene can switch
-    /// sooner.
+    /// The loaded scene waits until ActivateScene runs 1.7 s later.
     /// </summary>
     IEnumerator ie() {
         yield return new WaitForSeconds(1.7f);
@@ -45,7 +44,7 @@ public class Gate : MonoBehaviour {
 
         // Loads the shared Loading scene, not SceneName itself.
         async = Application.LoadLevelAsync("Loading");
-        async.allowSceneActivation = true;
+        async.allowSceneActivation = false;
         yield return async;
     }
 

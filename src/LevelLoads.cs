@@ -33,9 +33,12 @@ public class LevelLoads : MonoBehaviour {
 			Time.timeScale = 0;
 			Debug.Log("Paused");
 			// The current sprites are saved so gantiGambarKeCobaLagi can put them back after the
-			// resume animation.
-			defaultPauseImage = teksAtasGameObject.sprite;
-			defaultResumeImage = teksBawahGameObject.sprite;
+			// resume animation; while that is still pending the pause sprites are up, and they are
+			// not saved.
+			if (teksAtasGameObject.sprite != pauseImage) {
+				defaultPauseImage = teksAtasGameObject.sprite;
+				defaultResumeImage = teksBawahGameObject.sprite;
+			}
 			teksAtasGameObject.sprite = pauseImage;
 			teksBawahGameObject.sprite = resumeImage;
 			gameObject.GetComponent<Animator>().SetTrigger("KancilMati");

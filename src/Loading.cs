@@ -9,6 +9,6 @@ public class Loading : MonoBehaviour
 	{
 		// Persists across scene loads, so the image stays up during the switch.
 		DontDestroyOnLoad (this);
-		im.CrossFadeAlpha (255, 1.5f, true);
+		im.CrossFadeAlpha (1, 1.5f, true);
 	}
 }

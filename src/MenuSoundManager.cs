@@ -32,6 +32,8 @@ public class MenuSoundManager : MonoBehaviour
     public Sprite m_OnPressedSprite;
     public Sprite m_OffPressedSprite;
 
+    static MenuSoundManager s_Kept;
+
     #endregion
 
     #region ------------------------------------------------ Unity Callbacks
@@ -45,7 +47,13 @@ public class MenuSoundManager : MonoBehaviour
     void Start()
     {
         // Kept across loads; Update destroys it once a scene other than the menus or Loading is
-        // active.
+        // active. A menu scene opened while one is kept brings its own, wired to its buttons, so
+        // the kept one goes.
+        if (s_Kept != null && s_Kept != this)
+        {
+            Destroy(s_Kept.gameObject);
+        }
+        s_Kept = this;
         DontDestroyOnLoad(this.gameObject);
         Init();
     }

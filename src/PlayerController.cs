@@ -99,6 +99,10 @@ public class PlayerController : MonoBehaviour {
 		if (ETCInput.GetAxis ("Vertical") > 10) {
 			Jump ();
 		}
+		// A frame may run no physics step, so the press is kept for the next FixedUpdate.
+		if (!m_Jump) {
+			m_Jump = Input.GetButtonDown ("Jump");
+		}
     }
 
 	void StartCheckTrue() {
@@ -106,8 +110,8 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Movement, ground and crate checks run at the physics rate; Update only clamps tilt and reads
-	/// the mobile jump axis.
+	/// Movement, ground and crate checks run at the physics rate; Update only clamps tilt, reads
+	/// the mobile jump axis and keeps the jump press.
 	/// </summary>
 	void FixedUpdate() {
 		float move = 0;
@@ -187,7 +191,7 @@ public class PlayerController : MonoBehaviour {
 
 		// lagilompat blocks a second jump until DijadiinGalompat clears it 0.2 s later, so one
 		// press cannot add force on several physics steps.
-		if (Input.GetButtonDown ("Jump") && grounded && !Input.GetButton ("Tarik") && !lagilompat) {
+		if (m_Jump && grounded && !Input.GetButton ("Tarik") && !lagilompat) {
 			lagilompat = true;
 			if (isFacingRight) {
 				// A forward tilt of 10 degrees is only applied when the body is near level; 350
@@ -210,6 +214,7 @@ public class PlayerController : MonoBehaviour {
 			accel.AddForce (new Vector2 (0, JumpForce));
 			Invoke ("DijadiinGalompat", 0.2f);
 		}
+		m_Jump = false;
 		if (isInSceneMonkey == false) {
 			// Distance 0 means the ray hit nothing, so any drag state is cleared.
 			if (cekBarang.distance == 0) {

@@ -9,8 +9,7 @@ public class Ranting : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		// The second argument is a direction, so the player's position is used as a vector from
-		// the origin.
-		Debug.Log(Physics2D.Raycast(transform.position,player.transform.position).fraction);
+		// The second argument is a direction: from here toward the player.
+		Debug.Log(Physics2D.Raycast(transform.position,player.transform.position - transform.position).fraction);
 	}
 }

@@ -4,6 +4,7 @@ using System.Collections;
 public class jatoh : MonoBehaviour {
 
 	public GameObject tebingSebelah;
+	private bool udahGoyang;
 	void Start () {
 	
 	}
@@ -15,9 +16,12 @@ public class jatoh : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D colly) {
 		// && binds tighter than ||, so the player always triggers the fall and DiAtas only gates
-		// the "Barang" case.
+		// the "Barang" case. udahGoyang keeps a later landing from starting a second shake.
 		if (colly.gameObject.tag == "Player" || colly.gameObject.tag == "Barang" && !BW_pindahground.DiAtas) {
-			StartCoroutine("jatohinTebing");
+			if (!udahGoyang) {
+				StartCoroutine("jatohinTebing");
+			}
+			udahGoyang = true;
 		}
 	}
 	void OnTriggerEnter2D(Collider2D col) {

@@ -358,7 +358,9 @@ public class LevelTests : GameTest
         Assert.Equal(1, GameManager.instance.GetLvlStatus("The River"));
         Assert.Equal(("Level1", 2), (GameManager.instance.GetSceneToLoad(), GameManager.instance.GetSpawnPosition()));
         Assert.Equal(2, Ads);
-        Host.Frame();
+        Host.Run(1.68f);
+        Assert.Equal("Level1", Application.loadedLevelName);
+        Host.Run(0.04f);
         Assert.Equal("Loading", Application.loadedLevelName);
     }
 
@@ -462,7 +464,7 @@ public class LevelTests : GameTest
         Assert.True(Fired(kancil, "Mati"));
         Assert.False(control.isDie);
         Assert.Contains("Yang Masuk : Kancil", Host.Log);
-        // The ray from (20, 0.5) along the deer's position (30, 0.5) meets its box at x = 29.
-        Assert.Contains(Host.Log, line => float.TryParse(line, out float fraction) && System.Math.Abs(fraction - 0.3f) < 1e-4f);
+        // The ray from (20, 0.5) toward the deer at (30, 0.5) meets its box at x = 29.
+        Assert.Contains(Host.Log, line => float.TryParse(line, out float fraction) && System.Math.Abs(fraction - 0.9f) < 1e-4f);
     }
 }

@@ -122,11 +122,12 @@ public class MenuTests : GameTest
     {
         Game.SetSceneToLoad("Level1", 2);
         Host.Load("Loading");
+        Get<Image>("Fade").alpha = 0;
         Host.Frame();
         Animator anim = Get<Animator>("LoadingUI");
         Assert.True(anim.GetBool("idel"));
         Assert.False(Get<IdleKancil>("IdleKancil").idle);
-        Assert.Equal(255, Get<Image>("Fade").alpha);
+        Assert.Equal(1, Get<Image>("Fade").alpha);
         Host.Run(6.9f);
         Assert.False(anim.GetBool("BlackOut"));
         Host.Run(0.2f);
@@ -167,6 +168,13 @@ public class MenuTests : GameTest
         sound.PlayBadSound();
         sound.PlayChangeSound();
         Assert.Equal(new[] { sound.m_GoodClip, sound.m_BadClip, sound.m_ChangeClip }, sound.m_SFX.played);
+
+        // A menu scene opened again brings its own manager, and only that one stays.
+        Application.LoadLevel("MainMenu");
+        Host.Run(0.1f);
+        Assert.True(sound == null);
+        sound = Object.FindObjectOfType<MenuSoundManager>();
+        Assert.NotNull(sound);
 
         Game.SetSceneToLoad("Level1", 2);
         Application.LoadLevel("Loading");

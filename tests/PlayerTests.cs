@@ -17,17 +17,17 @@ public class PlayerTests : GameTest
 
         Host.SetAxis("Horizontal", 0);
         Host.Press("Jump");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.True(Fired(kancil, "Jump"));
         Assert.Equal(kancil.JumpSound, Assert.Single(kancil.GetComponent<AudioSource>().played));
         Assert.True(kancil.GetComponent<Rigidbody2D>().velocity.y > 0);
         Assert.Equal(350, kancil.transform.eulerAngles.z, 3);
         Host.Press("Jump");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.Single(kancil.GetComponent<AudioSource>().played);
-        Host.Run(0.2f);
+        Host.Run(0.16f);
         Host.Press("Jump");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.Equal(2, kancil.GetComponent<AudioSource>().played.Count);
     }
 
@@ -44,7 +44,7 @@ public class PlayerTests : GameTest
         Move(kancil, 500, 0.5f);
         Host.SetAxis("Horizontal", -1);
         Host.Press("Jump");
-        Host.Frame();
+        Host.Run(0.04f);
         Assert.False(kancil.grounded);
         Assert.True(kancil.isFacingRight);
         Assert.False(Fired(kancil, "Jump"));
