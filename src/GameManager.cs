@@ -31,8 +31,8 @@ public class GameManager
     // SceneToLoad variable that stores the name of the scene or next level.
     private string m_SceneToLoad;
 
-    // SpawnPositon variable that stores the location of the world location or level of the player.
-    private int m_SpawnPositon;
+    // SpawnPosition variable that stores the location of the world location or level of the player.
+    private int m_SpawnPosition;
 
     /// <summary>
     /// Both flags stay false until _Init runs, whatever PlayerPrefs holds.
@@ -50,7 +50,7 @@ public class GameManager
     {
         // Spawn positions are 1-based. LevelManager subtracts 1 to index its spawn points, so 1
         // selects the first.
-        m_SpawnPositon = 1;
+        m_SpawnPosition = 1;
 
         // A default of 1 makes a missing key read as on, so music and SFX start enabled when
         // nothing is saved.
@@ -99,7 +99,7 @@ public class GameManager
     {
         m_SceneToLoad = name;
         // spawn must be at least 1 and no larger than the target scene's spawn point count.
-        m_SpawnPositon = spawn;
+        m_SpawnPosition = spawn;
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ public class GameManager
     /// <returns> Return Level Number of the level that want to open.</returns>
     public int GetSpawnPosition()
     {
-        return m_SpawnPositon;
+        return m_SpawnPosition;
     }
 
 
@@ -133,8 +133,7 @@ public class GameManager
     public int GetLvlStatus(string _lvlName)
     {
         // A missing key reads as 0, meaning locked.
-        int status = PlayerPrefs.GetInt(_lvlName,0);
-        return status;
+        return PlayerPrefs.GetInt(_lvlName,0);
     }
 
     /// <summary>
