@@ -23,13 +23,13 @@ public class Gate : MonoBehaviour {
             UM_AdManager.ShowInterstitialAd();
         }
         StartLoading();
-        StartCoroutine("ie");
+        StartCoroutine("ActivateSceneDelay");
     }
 
     /// <summary>
     /// The loaded scene waits until ActivateScene runs 1.7 s later.
     /// </summary>
-    IEnumerator ie() {
+    IEnumerator ActivateSceneDelay() {
         yield return new WaitForSeconds(1.7f);
         ActivateScene();
         yield return null;

@@ -91,7 +91,7 @@ public class LevelLoads : MonoBehaviour {
 		teksBawahGameObject.sprite = defaultResumeImage;
 	}
 
-	IEnumerator ie() {
+	IEnumerator ActivateSceneDelay() {
 		// WaitForSeconds uses scaled time, so this never finishes while timeScale is 0.
 		yield return new WaitForSeconds(1.7f);
 		ActivateScene();

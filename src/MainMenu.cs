@@ -44,7 +44,8 @@ public class MainMenu : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // ie waits on scaled time, so at a time scale of 0 the loaded scene would never activate.
+        // ActivateSceneDelay waits on scaled time, so at a time scale of 0 the loaded scene would
+        // never activate.
         Time.timeScale = 1;
     }
 
@@ -73,20 +74,20 @@ public class MainMenu : MonoBehaviour
         GameManager.instance.SetSceneToLoad(levelName, spawnLocation);
         m_Navi.PlayAnimation("BlackOut");
         StartLoading();
-        StartCoroutine("ie");
+        StartCoroutine("ActivateSceneDelay");
     }
 
     public void startLoading()
     {
         m_Navi.PlayAnimation("BlackOut");
         StartLoading();
-        StartCoroutine("ie");
+        StartCoroutine("ActivateSceneDelay");
     }
 
     /// <summary>
     /// The 1.7 s wait lets the BlackOut animation play before the Loading scene appears.
     /// </summary>
-    IEnumerator ie()
+    IEnumerator ActivateSceneDelay()
     {
         yield return new WaitForSeconds(1.7f);
         ActivateScene();
