@@ -54,7 +54,7 @@ public class Pemburu : MonoBehaviour {
 	
 		// The first SemakKancil found is used. Update dereferences it every frame, so the scene
 		// must contain one.
-		semakKancil = FindObjectOfType (typeof(SemakKancil)) as SemakKancil;
+		semakKancil = FindObjectOfType<SemakKancil> ();
 	}
 	
 	void Update () {
@@ -150,7 +150,7 @@ public class Pemburu : MonoBehaviour {
 			}
 			
 			// jika ketemu pemain
-			if (Spotted && !semakKancil.lagiBersamaSemak && Spotted && !semak.lagiDibelakang) {
+			if (Spotted && !semakKancil.lagiBersamaSemak && !semak.lagiDibelakang) {
 			
 				// animator
 				_animator.SetBool ("KeKanan", false);

@@ -70,9 +70,6 @@ public class Semak : MonoBehaviour
 	void Update ()
 	{
 
-		// cache keyboard input dengan variable float ii
-		float ii = Input.GetAxis ("Vertical");
-		
         // jika BW_pindahground.DiAtas true maka ubah sorting layer semua var diatas dari Player ke Default
 		if (BW_pindahground.DiAtas) {
 			pBody.sortingLayerName = "Default";
