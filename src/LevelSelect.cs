@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Name : LevelSelect
@@ -6,7 +7,6 @@ using UnityEngine;
 ///        a component class scrollbarincrament, so much the function here is the function scroll
 ///        Which processes the level before being selected and passed on to the next level as a reference.
 /// </summary>
-using UnityEngine.UI;
 public class LevelSelect : MonoBehaviour {
 
     /// <summary>

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MenuSoundManager : MonoBehaviour
 {
-    #region ------------------------------------------------- Varible
+    #region ------------------------------------------------- Variable
 
     public AudioMixer m_Mixer;
 
