@@ -17,7 +17,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L1_LevelPlacesTheDeerAtTheStoredSpawnWithThatStagesObjects()
+    public void LevelPlacesTheDeerAtTheStoredSpawnWithThatStagesObjects()
     {
         PlayerController kancil = Level(2);
         Assert.Equal(new Vector3(30, 0.5f, 0), kancil.transform.position);
@@ -28,7 +28,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L5_UpArrowHidesTheDeerBehindTheBushAndDownBringsItBack()
+    public void UpArrowHidesTheDeerBehindTheBushAndDownBringsItBack()
     {
         PlayerController kancil = Level();
         Collider2D body = kancil.GetComponent<Collider2D>();
@@ -69,7 +69,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L6_HunterPatrolsSpotsTheDeerAndShootsItWithTheGameOverMenu()
+    public void HunterPatrolsSpotsTheDeerAndShootsItWithTheGameOverMenu()
     {
         PlayerController kancil = Level(1);
         Move(kancil, 5, 0.5f);
@@ -94,7 +94,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L6_HunterSparesADeerHiddenBehindTheBushOrOneThatLeavesItsSightInTime()
+    public void HunterSparesADeerHiddenBehindTheBushOrOneThatLeavesItsSightInTime()
     {
         PlayerController kancil = Level(1);
         Move(kancil, 5, 0.5f);
@@ -126,7 +126,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L7_RhinoRunsLeftAndKillsTheDeerUnlessItHidesBehindTheSecondBush()
+    public void RhinoRunsLeftAndKillsTheDeerUnlessItHidesBehindTheSecondBush()
     {
         PlayerController kancil = Level();
         Rhino(kancil, 36).Runs();
@@ -148,7 +148,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L7_RhinoHittingTheHunterFreesTheMonkeyInSlowMotionAndKnocksTheHunterOver()
+    public void RhinoHittingTheHunterFreesTheMonkeyInSlowMotionAndKnocksTheHunterOver()
     {
         PlayerController kancil = Level();
         Badak rhino = Rhino(kancil, 20);
@@ -182,7 +182,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L8_HighCrocodilePouncesWithinReachAndKillsTheDeerItTouchesOnce()
+    public void HighCrocodilePouncesWithinReachAndKillsTheDeerItTouchesOnce()
     {
         PlayerController kancil = Level();
         Move(kancil, 34, 13);
@@ -206,7 +206,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L9_NetCatchesOnlyTheFirstThingLiftsTheDeerAndEndsTheGame()
+    public void NetCatchesOnlyTheFirstThingLiftsTheDeerAndEndsTheGame()
     {
         PlayerController kancil = Level();
         Jaring net = Obj("Jaring", 31.4f, 0.5f, 1, 1, false).AddComponent<Jaring>();
@@ -239,7 +239,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L10_CliffShakesTenTimesUnderTheDeerThenFallsWithItsNeighbour()
+    public void CliffShakesTenTimesUnderTheDeerThenFallsWithItsNeighbour()
     {
         Level();
         jatoh cliff = Cliff(30, 0);
@@ -258,7 +258,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L10_ACrateShakesTheCliffOnlyWhenTheDeerIsNotOnUpperGround()
+    public void ACrateShakesTheCliffOnlyWhenTheDeerIsNotOnUpperGround()
     {
         Level();
         BW_pindahground.DiAtas = true;
@@ -274,7 +274,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L11_FallZoneLoadsTheAdShowsItAndReloadsTheLevel()
+    public void FallZoneLoadsTheAdShowsItAndReloadsTheLevel()
     {
         PlayerController kancil = Level();
         Assert.True(CheckJatoh.instance.adsLoaded);
@@ -287,7 +287,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L11_AnimalsAppearAfterASecondHayPassesUpperGroundAndAnythingStayingReloads()
+    public void AnimalsAppearAfterASecondHayPassesUpperGroundAndAnythingStayingReloads()
     {
         PlayerController kancil = Level();
         binatang zone = Obj("Binatang", 60, 20, 2, 2).AddComponent<binatang>();
@@ -308,7 +308,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L12_ACrateOrTheDeerCrossingABoundaryStopsTheDeerAndShowsGameOver()
+    public void ACrateOrTheDeerCrossingABoundaryStopsTheDeerAndShowsGameOver()
     {
         PlayerController kancil = Level();
         Bates bates = Scenes.Blanks(Obj("Bates", 50, 0.5f).AddComponent<Bates>());
@@ -330,7 +330,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L13_TreeArrivingFreesTheBuffaloOpensTheGateAndPansTheCameraForThreeSeconds()
+    public void TreeArrivingFreesTheBuffaloOpensTheGateAndPansTheCameraForThreeSeconds()
     {
         PlayerController kancil = Level();
         DeteksiPohon detector = Obj("DeteksiPohon", 50, 0.5f).AddComponent<DeteksiPohon>();
@@ -350,7 +350,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L14_GateUnlocksItsLevelStoresTheTargetAndOpensLoading()
+    public void GateUnlocksItsLevelStoresTheTargetAndOpensLoading()
     {
         PlayerController kancil = Level(1);
         Move(kancil, 40, 0.5f);
@@ -365,7 +365,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L14_CheckpointUnlocksTheNextStageMovesTheSpawnAndTheEndZoneOpensTheEnding()
+    public void CheckpointUnlocksTheNextStageMovesTheSpawnAndTheEndZoneOpensTheEnding()
     {
         Host.AddScene("Ending", () => { });
         PlayerController kancil = Level(1);
@@ -383,7 +383,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L15_PauseStopsTimeShowsTheMenuAndPausingAgainResumes()
+    public void PauseStopsTimeShowsTheMenuAndPausingAgainResumes()
     {
         Level();
         LevelLoads loads = Get<LevelLoads>("InGameMenu");
@@ -407,7 +407,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L15_RestartResumesWhilePausedElseReloadsAndStartLevelLoadsTheScene()
+    public void RestartResumesWhilePausedElseReloadsAndStartLevelLoadsTheScene()
     {
         PlayerController kancil = Level();
         Host.Press("Pause");
@@ -429,7 +429,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L16_SpawnerSendsABirdLeftEverySpawnTimeAndPlaysTheRain()
+    public void SpawnerSendsABirdLeftEverySpawnTimeAndPlaysTheRain()
     {
         GameObject prefab = Host.Prefab("Burung");
         prefab.AddComponent<Rigidbody2D>();
@@ -452,7 +452,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void L18_SmallScriptsFireTheirTriggerOnceAndLogWhatTheySee()
+    public void SmallScriptsFireTheirTriggerOnceAndLogWhatTheySee()
     {
         PlayerController kancil = Level();
         levelController control = Scenes.Obj("LevelController").AddComponent<levelController>();

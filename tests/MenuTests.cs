@@ -7,7 +7,7 @@ public class MenuTests : GameTest
     static GameManager Game { get { return GameManager.instance; } }
 
     [Fact]
-    public void M1_SplashInitsAdsAndOpensItsSceneAfterDelay()
+    public void SplashInitsAdsAndOpensItsSceneAfterDelay()
     {
         Host.AddScene("MainMenu_Korea", () => { });
         Host.Load("Splash");
@@ -20,7 +20,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M1_SplashClearsSavedKeysOnlyWithZAndPInOneFrame()
+    public void SplashClearsSavedKeysOnlyWithZAndPInOneFrame()
     {
         Host.Load("Splash");
         Game.UnlockLevel("The River");
@@ -33,7 +33,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M2_MainMenuShowsFirstOpenOnFirstLaunchAndContinueLater()
+    public void MainMenuShowsFirstOpenOnFirstLaunchAndContinueLater()
     {
         Host.Load("MainMenu");
         MainMenu menu = Object.FindObjectOfType<MainMenu>();
@@ -77,7 +77,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M3_StartLevelStoresTargetAndOpensLoadingAfterBlackOut()
+    public void StartLevelStoresTargetAndOpensLoadingAfterBlackOut()
     {
         Host.Load("MainMenu");
         Host.Frame();
@@ -95,7 +95,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M4_LevelSelectPlaysOnlyUnlockedLevelsAndLoadsTheChosenOne()
+    public void LevelSelectPlaysOnlyUnlockedLevelsAndLoadsTheChosenOne()
     {
         Host.Load("MainMenu");
         Host.Frame();
@@ -118,7 +118,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M5_LoadingFadesThenOpensTheStoredLevelAtTheStoredSpawn()
+    public void LoadingFadesThenOpensTheStoredLevelAtTheStoredSpawn()
     {
         Game.SetSceneToLoad("Level1", 2);
         Host.Load("Loading");
@@ -141,7 +141,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M6_SoundFlagsSetMixerAndButtonsTogglesSaveAndManagerLivesThroughLoading()
+    public void SoundFlagsSetMixerAndButtonsTogglesSaveAndManagerLivesThroughLoading()
     {
         Game.SetMusicStats(false);
         Host.Load("MainMenu");
@@ -186,7 +186,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M7_MoreGamesShowsThePromoPictureAndFetchesItOnce()
+    public void MoreGamesShowsThePromoPictureAndFetchesItOnce()
     {
         using (var promo = new PromoServer())
         {
@@ -208,7 +208,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M7_FailedFetchShowsTheErrorTextureUntilHidden()
+    public void FailedFetchShowsTheErrorTextureUntilHidden()
     {
         using (var promo = new PromoServer())
         {
@@ -224,7 +224,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void M8_DeleteAllClearsOnStartOrWithTheCheatKeys()
+    public void DeleteAllClearsOnStartOrWithTheCheatKeys()
     {
         Game.UnlockLevel("The River");
         Scenes.Obj("Cheat").AddComponent<DeleteAll>().CheatDeleteKeyZVM = true;

@@ -4,7 +4,7 @@ using Xunit;
 public class PlayerTests : GameTest
 {
     [Fact]
-    public void L2_DeerWalksTurnsOnGroundAndJumpsOnceWithinAFifthOfASecond()
+    public void DeerWalksTurnsOnGroundAndJumpsOnceWithinAFifthOfASecond()
     {
         PlayerController kancil = Level();
         Host.SetAxis("Horizontal", 1);
@@ -32,7 +32,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L2_FootRaysGroundTheDeerOnlyNearAPlatformAndItNeitherTurnsNorJumpsInTheAir()
+    public void FootRaysGroundTheDeerOnlyNearAPlatformAndItNeitherTurnsNorJumpsInTheAir()
     {
         PlayerController kancil = Level();
         Move(kancil, 30, 3);
@@ -51,7 +51,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L2_TiltIsClampedToTwentyFiveDegrees()
+    public void TiltIsClampedToTwentyFiveDegrees()
     {
         PlayerController kancil = Level();
         kancil.transform.eulerAngles = new Vector3(0, 0, 40);
@@ -63,7 +63,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L2_TouchSticksMoveTheDeerAndJumpNeedsThePullButtonHeldUnderHalfASecond()
+    public void TouchSticksMoveTheDeerAndJumpNeedsThePullButtonHeldUnderHalfASecond()
     {
         PlayerController kancil = Level();
         kancil.isMobile = true;
@@ -96,7 +96,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L3_DeerPushesACrateAndPullsItSlowlyWhileTarikIsHeld()
+    public void DeerPushesACrateAndPullsItSlowlyWhileTarikIsHeld()
     {
         PlayerController kancil = Level();
         GameObject crate = Crate(32.6f);
@@ -122,7 +122,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L3_TouchPullDragsUntilReleasedAndTheMonkeySceneBushStopsDragging()
+    public void TouchPullDragsUntilReleasedAndTheMonkeySceneBushStopsDragging()
     {
         PlayerController kancil = Level();
         GameObject crate = Crate(32.6f);
@@ -153,7 +153,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L4_PlatformIsPassableFromBelowSolidUnderfootAndDropsThroughOnDown()
+    public void PlatformIsPassableFromBelowSolidUnderfootAndDropsThroughOnDown()
     {
         PlayerController kancil = Level();
         GameObject foot = kancil.GroundCheck[2].gameObject;
@@ -187,7 +187,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L17_CameraEasesTowardItsTargetKeepsZAndFollowsANewOne()
+    public void CameraEasesTowardItsTargetKeepsZAndFollowsANewOne()
     {
         Level();
         SmoothFollowCamera2D cam = Get<SmoothFollowCamera2D>("Main Camera");
@@ -213,7 +213,7 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void L18_KancilControllerMovesWithHorizontalAndGravity()
+    public void KancilControllerMovesWithHorizontalAndGravity()
     {
         KancilController deer = Scenes.Obj("Kancil2", 0, 10).AddComponent<KancilController>();
         deer.onGroundSpeed = 100;
