@@ -198,15 +198,11 @@ public class PlayerController : MonoBehaviour {
 				// mirrors it for left facing.
 				if (transform.eulerAngles.z > 357f || transform.eulerAngles.z < 30) {
 					transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 10);
-				} else {
-					transform.eulerAngles = transform.eulerAngles;
 				}
 			}
 			if (!isFacingRight) {
 				if (transform.eulerAngles.z < 3f || transform.eulerAngles.z > 330f) {
 					transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 350);
-				} else {
-					transform.eulerAngles = transform.eulerAngles;
 				}
 			}
             anim.SetTrigger ("Jump");
@@ -330,15 +326,11 @@ public class PlayerController : MonoBehaviour {
 			if (isFacingRight) {
 				if (transform.eulerAngles.z > 357f || transform.eulerAngles.z < 30) {
 					transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 10);
-				} else {
-					transform.eulerAngles = transform.eulerAngles;
 				}
 			}
 			if (!isFacingRight) {
 				if (transform.eulerAngles.z < 3f || transform.eulerAngles.z > 330f) {
 					transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, 350);
-				} else {
-					transform.eulerAngles = transform.eulerAngles;
 				}
 			}
 			anim.SetTrigger ("Jump");
